@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SelectableElement : MonoBehaviour
+{
+	public int index;
+}
