@@ -11,11 +11,13 @@ public class Building : MonoBehaviour {
 	public bool pivotAtCenter;
 
 	/// <summary>
-	/// Only direction 0 becomes 1; any other value stays unchanged.
+	/// Turns the building between its two directions: 0 becomes 1, and 1 becomes 0.
 	/// </summary>
 	public void Rotate() {
 		if (direction == 0)
 			direction = 1;
+		else if (direction == 1)
+			direction = 0;
 	}
 
 
