@@ -108,8 +108,6 @@ namespace UnityEngine
 
 	public record struct Color (float r, float g, float b, float a = 1);
 
-	public static class Random { }
-
 	public static class Time
 	{
 		public static float deltaTime;
