@@ -5,11 +5,11 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
 	readonly Scene scene;
 
-	public JobTests ()
+	public ScriptTests ()
 	{
 		PlayerPrefs.DeleteAll ();
 		Application.loadedLevel = 0;
